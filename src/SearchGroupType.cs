@@ -1,0 +1,11 @@
+namespace Obrotro.Console.SearchModels
+{
+    public enum SearchGroupType
+    {
+        /// <summary>
+        /// The name doubles as the join text in SearchFilterGroup.ToString.
+        /// </summary>
+        Or,
+        And
+    }
+}
