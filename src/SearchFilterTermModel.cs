@@ -40,8 +40,8 @@ namespace Obrotro.Console.SearchModels
         #region ICloneable Members
 
         /// <summary>
-        /// Copies through the property bag, so subclass state kept in plain fields, such as
-        /// EnumSearchFilterTerm's, may not be copied.
+        /// Copies the property bag and the plain fields, so subclass state kept in fields, such as
+        /// EnumSearchFilterTerm's, is copied too.
         /// </summary>
         public virtual object Clone()
         {
