@@ -66,7 +66,7 @@ namespace Obrotro.Console.SearchModels
             {
                 // Each filter's Clone is relied on to copy its term, so a filter with a null term
                 // throws here.
-                clone.Filters.Add(((SearchFilterModel)filter.Clone()));
+                clone.Filters.Add((SearchFilterModel)filter.Clone());
             }
 
             return clone;

@@ -121,14 +121,12 @@ namespace Obrotro.Console.SearchModels
 
         public override object Clone()
         {
-            var searchFilterModel = new SearchFilterModel
-                                        {
-                                            SearchFilterTerm =
-                                                SearchFilterTerm.Clone() as
-                                                SearchFilterTermModel
-                                        };
-
-            return searchFilterModel;
+            return new SearchFilterModel
+                       {
+                           SearchFilterTerm =
+                               SearchFilterTerm.Clone() as
+                               SearchFilterTermModel
+                       };
         }
 
         /// <summary>
