@@ -423,7 +423,7 @@ namespace Obrotro.Console.SearchModels
         }
 
         /// <summary>
-        /// Value is set before Operator, so the supplied operator replaces the default Like.
+        /// The supplied operator replaces the default of Like that the constructor sets.
         /// </summary>
         public static SearchFilterModel CreateIntSearchFilter<T>(
             Expression<Func<T, Object>> property,
